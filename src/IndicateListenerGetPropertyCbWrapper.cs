@@ -5,6 +5,9 @@ namespace IndicateSharp {
 	using System.Runtime.InteropServices;
 	using GLib;
 
+[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
+internal delegate void IndicateListenerGetPropertyCbNative (IntPtr listener, IntPtr server, IntPtr indicator, IntPtr property, IntPtr propertydata, IntPtr data);
+
 internal class IndicateListenerGetPropertyCbWrapper {
 
 	/// <summary>

@@ -5,6 +5,9 @@ namespace IndicateSharp {
 	using System.Runtime.InteropServices;
 	using GLib;
 
+[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
+internal delegate void IndicateListenerGetPropertyIntCbNative (IntPtr listener, IntPtr server, IntPtr indicator, IntPtr property, int propertydata, IntPtr data);
+
 internal class IndicateListenerGetPropertyIntCbWrapper {
 
 	public IndicateListenerGetPropertyIntCbWrapper (IndicateListenerGetPropertyIntCb managed)

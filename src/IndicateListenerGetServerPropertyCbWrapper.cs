@@ -5,6 +5,9 @@ namespace IndicateSharp {
 	using System.Runtime.InteropServices;
 	using GLib;
 
+[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
+internal delegate void IndicateListenerGetServerPropertyCbNative (IntPtr listener, IntPtr server, IntPtr value, IntPtr data);
+
 internal class IndicateListenerGetServerPropertyCbWrapper {
 
 	public IndicateListenerGetServerPropertyCbWrapper (IndicateListenerGetServerPropertyCb managed)

@@ -5,6 +5,9 @@ namespace IndicateSharp {
 	using System.Runtime.InteropServices;
 	using GLib;
 
+[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
+internal delegate void IndicateListenerGetServerUintPropertyCbNative (IntPtr listener, IntPtr server, uint value, IntPtr data);
+
 internal class IndicateListenerGetServerUintPropertyCbWrapper {
 
 	public IndicateListenerGetServerUintPropertyCbWrapper (IndicateListenerGetServerUintPropertyCb managed)

@@ -5,6 +5,9 @@ namespace IndicateSharp {
 	using System.Runtime.InteropServices;
 	using GLib;
 
+[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
+internal delegate bool IndicateServerGetIndicatorListSlotTNative (IntPtr server, IntPtr indicators, out IntPtr error);
+
 internal class IndicateServerGetIndicatorListSlotTWrapper {
 
 	public IndicateServerGetIndicatorListSlotTWrapper (IndicateServerGetIndicatorListSlotT managed)

@@ -4,6 +4,9 @@ namespace IndicateSharp {
 	using System.Runtime.InteropServices;
 	using GLib;
 
+[UnmanagedFunctionPointer (CallingConvention.Cdecl)]
+internal delegate bool IndicateServerGetIndicatorPropertiesSlotTNative (IntPtr server, uint id, IntPtr properties, out IntPtr error);
+
 internal class IndicateServerGetIndicatorPropertiesSlotTWrapper {
 
 	public IndicateServerGetIndicatorPropertiesSlotTWrapper (IndicateServerGetIndicatorPropertiesSlotT managed)
