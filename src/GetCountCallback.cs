@@ -1,0 +1,4 @@
+namespace Indicate {
+
+	public delegate void GetCountCallback (Listener listener, ListenerServer server, uint value);
+}

@@ -1,0 +1,4 @@
+namespace Indicate {
+
+	public delegate void GetDesktopCallback (Listener listener, ListenerServer server, string value);
+}

@@ -1,0 +1,4 @@
+namespace Indicate {
+
+	public delegate void GetMenuCallback (Listener listener, ListenerServer server, string value);
+}

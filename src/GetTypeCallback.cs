@@ -1,0 +1,4 @@
+namespace Indicate {
+
+	public delegate void GetTypeCallback (Listener listener, ListenerServer server, string value);
+}

@@ -1,0 +1,4 @@
+namespace Indicate {
+
+	public delegate GLib.PtrArray IndicateIndicatorListPropertiesSlotT (Indicator indicator);
+}

@@ -1,0 +1,4 @@
+namespace Indicate {
+
+	public delegate void IndicateListenerGetServerPropertyCb (Listener listener, ListenerServer server, string value);
+}

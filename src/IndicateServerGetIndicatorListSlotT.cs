@@ -1,0 +1,6 @@
+namespace Indicate {
+
+	using System;
+
+	public delegate bool IndicateServerGetIndicatorListSlotT (Server server, IntPtr indicators);
+}

@@ -1,0 +1,4 @@
+namespace Indicate {
+
+	public delegate bool IndicateServerGetIndicatorPropertiesSlotT (Server server, uint id, string properties);
+}

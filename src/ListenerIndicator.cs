@@ -1,0 +1,9 @@
+namespace Indicate {
+
+	using System;
+
+	public class ListenerIndicator : GLib.Opaque {
+
+		public ListenerIndicator (IntPtr raw) : base (raw) {}
+	}
+}

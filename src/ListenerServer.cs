@@ -1,0 +1,9 @@
+namespace Indicate {
+
+	using System;
+
+	public class ListenerServer : GLib.Opaque {
+
+		public ListenerServer (IntPtr raw) : base (raw) {}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Indicate {
+
+	using System;
+
+	public class Server : GLib.Object {
+
+		public Server (IntPtr raw) : base (raw) {}
+	}
+}
