@@ -38,9 +38,10 @@ internal class IndicateServerGetIndicatorListSlotTInvoker {
 	private bool InvokeNative (Server server, IntPtr indicators)
 	{
 IntPtr error = IntPtr.Zero;
-		// The indicator list pointer is forwarded as is, and any native error is discarded, so
-		// failure shows only as a false result.
+		// The indicator list pointer is forwarded as is, and a native error is thrown as a
+		// GException, which owns and frees it.
 		bool __result = native_cb ((server == null) ? IntPtr.Zero : ((Server) server).Handle, indicators, out error);
+		if (error != IntPtr.Zero) throw new GLib.GException (error);
 return __result;
 	}
 }

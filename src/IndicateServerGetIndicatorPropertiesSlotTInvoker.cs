@@ -40,9 +40,9 @@ internal class IndicateServerGetIndicatorPropertiesSlotTInvoker {
 // The properties string is duplicated into native memory and is not freed here.
 IntPtr native_properties = GLib.Marshaller.StringToPtrGStrdup (properties);
 IntPtr error = IntPtr.Zero;
-		// Any native error is discarded, so only the boolean tells the caller whether the call
-		// succeeded.
+		// A native error is thrown as a GException, which owns and frees it.
 		bool __result = native_cb ((server == null) ? IntPtr.Zero : ((Server) server).Handle, id, native_properties, out error);
+		if (error != IntPtr.Zero) throw new GLib.GException (error);
 return __result;
 	}
 }
