@@ -38,10 +38,13 @@ namespace Indicate.Tests {
 			return raised;
 		}
 
+		// Two rounds of finalizers: an invoker's finalizer runs first, then that of the delegate it held.
 		protected static void Collect ()
 		{
-			GC.Collect ();
-			GC.WaitForPendingFinalizers ();
+			for (int round = 0; round < 2; round++) {
+				GC.Collect ();
+				GC.WaitForPendingFinalizers ();
+			}
 			GC.Collect ();
 		}
 
