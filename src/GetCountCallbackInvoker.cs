@@ -44,7 +44,7 @@ namespace IndicateSharp {
 		{
 			// Null listener or server becomes IntPtr.Zero, and the stored user data is passed
 			// through unchanged.
-			native_cb ((listener == null) ? IntPtr.Zero : ((Indicate.Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((Indicate.ListenerServer) server).Handle, value, __data);
+			native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, value, __data);
 		}
 	}
 }

@@ -43,7 +43,7 @@ namespace IndicateSharp {
 		{
 			// A copy is made because the native side gets a char pointer, not a managed string.
 			IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
-			native_cb ((listener == null) ? IntPtr.Zero : ((Indicate.Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((Indicate.ListenerServer) server).Handle, native_value, __data);
+			native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, native_value, __data);
 			// Freed right after the call, so the native callback must not keep the pointer.
 			GLib.Marshaller.Free (native_value);
 		}

@@ -42,7 +42,7 @@ namespace IndicateSharp {
 		{
 			// The native side needs a char pointer, so a GLib-allocated copy is made here.
 			IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
-			native_cb ((listener == null) ? IntPtr.Zero : ((Indicate.Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((Indicate.ListenerServer) server).Handle, native_value, __data);
+			native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, native_value, __data);
 			// The copy is freed after the call returns, so the callee must not retain it.
 			GLib.Marshaller.Free (native_value);
 		}

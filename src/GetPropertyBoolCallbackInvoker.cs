@@ -46,7 +46,7 @@ namespace IndicateSharp {
 		{
 			// The property name is passed as a fresh GLib copy that is not freed here; the native
 			// callee is responsible for it.
-			native_cb ((listener == null) ? IntPtr.Zero : ((Indicate.Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((Indicate.ListenerServer) server).Handle, (indicator == null) ? IntPtr.Zero : ((Indicate.ListenerIndicator) indicator).Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
+			native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, (indicator == null) ? IntPtr.Zero : indicator.Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
 		}
 	}
 }

@@ -45,7 +45,7 @@ namespace IndicateSharp {
 			IntPtr native_propertydata = GLib.Marshaller.StringToPtrGStrdup (propertydata);
 			// The property name is a second GLib copy that is never freed here, so ownership
 			// passes to the callee.
-			native_cb ((listener == null) ? IntPtr.Zero : ((Indicate.Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((Indicate.ListenerServer) server).Handle, (indicator == null) ? IntPtr.Zero : ((Indicate.ListenerIndicator) indicator).Handle, GLib.Marshaller.StringToPtrGStrdup (property), native_propertydata, __data);
+			native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, (indicator == null) ? IntPtr.Zero : indicator.Handle, GLib.Marshaller.StringToPtrGStrdup (property), native_propertydata, __data);
 			// The callee must not keep the value pointer past this point.
 			GLib.Marshaller.Free (native_propertydata);
 		}

@@ -45,7 +45,7 @@ namespace IndicateSharp {
 		{
 			// The property name is duplicated and not freed here, so the native callee owns the
 			// copy.
-			native_cb ((listener == null) ? IntPtr.Zero : ((Indicate.Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((Indicate.ListenerServer) server).Handle, (indicator == null) ? IntPtr.Zero : ((Indicate.ListenerIndicator) indicator).Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
+			native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, (indicator == null) ? IntPtr.Zero : indicator.Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
 		}
 	}
 }

@@ -46,8 +46,7 @@ namespace IndicateSharp {
 		{
 			// The returned native array is wrapped directly in a PtrArray, even when the pointer
 			// is zero.
-			GLib.PtrArray raw_ret = new GLib.PtrArray(native_cb ((indicator == null) ? IntPtr.Zero : ((Indicate.Indicator) indicator).Handle));
-			return raw_ret;
+			return new GLib.PtrArray(native_cb ((indicator == null) ? IntPtr.Zero : indicator.Handle));
 		}
 	}
 }

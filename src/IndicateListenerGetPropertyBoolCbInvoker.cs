@@ -45,7 +45,7 @@ namespace IndicateSharp {
 		void InvokeNative (Indicate.Listener listener, Indicate.ListenerServer server, Indicate.ListenerIndicator indicator, string property, bool propertydata)
 		{
 			// The property name copy is not freed here; the native callee takes ownership of it.
-			native_cb ((listener == null) ? IntPtr.Zero : ((Indicate.Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((Indicate.ListenerServer) server).Handle, (indicator == null) ? IntPtr.Zero : ((Indicate.ListenerIndicator) indicator).Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
+			native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, (indicator == null) ? IntPtr.Zero : indicator.Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
 		}
 	}
 }

@@ -46,7 +46,7 @@ internal class IndicateListenerGetPropertyCbInvoker {
 		IntPtr native_propertydata = GLib.Marshaller.StringToPtrGStrdup (propertydata);
 		// A null managed object is passed on as a zero pointer. The property name copy is never
 		// freed here.
-		native_cb ((listener == null) ? IntPtr.Zero : ((Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((ListenerServer) server).Handle, (indicator == null) ? IntPtr.Zero : ((ListenerIndicator) indicator).Handle, GLib.Marshaller.StringToPtrGStrdup (property), native_propertydata, __data);
+		native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, (indicator == null) ? IntPtr.Zero : indicator.Handle, GLib.Marshaller.StringToPtrGStrdup (property), native_propertydata, __data);
 		GLib.Marshaller.Free (native_propertydata);
 	}
 }

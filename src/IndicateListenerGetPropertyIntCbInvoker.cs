@@ -39,7 +39,7 @@ internal class IndicateListenerGetPropertyIntCbInvoker {
 	{
 		// The integer goes across by value; only the property name is copied into native memory,
 		// and that copy is not freed here.
-		native_cb ((listener == null) ? IntPtr.Zero : ((Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((ListenerServer) server).Handle, (indicator == null) ? IntPtr.Zero : ((ListenerIndicator) indicator).Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
+		native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, (indicator == null) ? IntPtr.Zero : indicator.Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
 	}
 }
 }

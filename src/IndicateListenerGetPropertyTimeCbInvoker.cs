@@ -40,7 +40,7 @@ internal class IndicateListenerGetPropertyTimeCbInvoker {
 	{
 		// The time value pointer is forwarded untouched, so its lifetime stays with the caller;
 		// the name copy is not freed here.
-		native_cb ((listener == null) ? IntPtr.Zero : ((Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((ListenerServer) server).Handle, (indicator == null) ? IntPtr.Zero : ((ListenerIndicator) indicator).Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
+		native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, (indicator == null) ? IntPtr.Zero : indicator.Handle, GLib.Marshaller.StringToPtrGStrdup (property), propertydata, __data);
 	}
 }
 }

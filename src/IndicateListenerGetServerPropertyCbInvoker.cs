@@ -40,7 +40,7 @@ internal class IndicateListenerGetServerPropertyCbInvoker {
 		// The value copy lives only for the native call and is freed straight after, so native
 		// code must copy it to keep it.
 		IntPtr native_value = GLib.Marshaller.StringToPtrGStrdup (value);
-		native_cb ((listener == null) ? IntPtr.Zero : ((Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((ListenerServer) server).Handle, native_value, __data);
+		native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, native_value, __data);
 		GLib.Marshaller.Free (native_value);
 	}
 }

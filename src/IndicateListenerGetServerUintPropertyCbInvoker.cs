@@ -38,7 +38,7 @@ internal class IndicateListenerGetServerUintPropertyCbInvoker {
 	private void InvokeNative (Listener listener, ListenerServer server, uint value)
 	{
 		// The unsigned value crosses by value, so no native memory is allocated for this call.
-		native_cb ((listener == null) ? IntPtr.Zero : ((Listener) listener).Handle, (server == null) ? IntPtr.Zero : ((ListenerServer) server).Handle, value, __data);
+		native_cb ((listener == null) ? IntPtr.Zero : listener.Handle, (server == null) ? IntPtr.Zero : server.Handle, value, __data);
 	}
 }
 }

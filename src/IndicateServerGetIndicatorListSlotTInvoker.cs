@@ -40,7 +40,7 @@ internal class IndicateServerGetIndicatorListSlotTInvoker {
 IntPtr error = IntPtr.Zero;
 		// The indicator list pointer is forwarded as is, and a native error is thrown as a
 		// GException, which owns and frees it.
-		bool __result = native_cb ((server == null) ? IntPtr.Zero : ((Server) server).Handle, indicators, out error);
+		bool __result = native_cb ((server == null) ? IntPtr.Zero : server.Handle, indicators, out error);
 		if (error != IntPtr.Zero) throw new GLib.GException (error);
 return __result;
 	}

@@ -32,7 +32,7 @@ internal class IndicateServerGetIndicatorListSlotTWrapper {
 		try {
 			// The indicator list pointer goes to managed code unconverted; the server comes from
 			// its handle.
-			bool __ret = (bool) managed (GLib.Object.GetObject (server) as Server, indicators);
+			bool __ret = managed (GLib.Object.GetObject (server) as Server, indicators);
 			// A one-shot wrapper frees its handle only when the call succeeds.
 			if (release_on_call)
 				gch.Free ();

@@ -41,7 +41,7 @@ internal class IndicateServerGetIndicatorPropertiesSlotTInvoker {
 IntPtr native_properties = GLib.Marshaller.StringToPtrGStrdup (properties);
 IntPtr error = IntPtr.Zero;
 		// A native error is thrown as a GException, which owns and frees it.
-		bool __result = native_cb ((server == null) ? IntPtr.Zero : ((Server) server).Handle, id, native_properties, out error);
+		bool __result = native_cb ((server == null) ? IntPtr.Zero : server.Handle, id, native_properties, out error);
 		if (error != IntPtr.Zero) throw new GLib.GException (error);
 return __result;
 	}

@@ -30,7 +30,7 @@ internal class IndicateServerGetIndicatorPropertiesSlotTWrapper {
 		try {
 			// The properties string is freed once read, and a null server pointer gives a null
 			// Server.
-			bool __ret = (bool) managed (GLib.Object.GetObject (server) as Server, id, GLib.Marshaller.PtrToStringGFree(properties));
+			bool __ret = managed (GLib.Object.GetObject (server) as Server, id, GLib.Marshaller.PtrToStringGFree(properties));
 			// A handle is freed only after a call that returns without throwing.
 			if (release_on_call)
 				gch.Free ();
