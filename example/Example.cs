@@ -20,7 +20,7 @@ namespace Indicate.Example {
 				return 1;
 			}
 			// A plain GObject (G_TYPE_OBJECT) stands for the native listener.
-			Listener listener = new Listener (g_object_new ((IntPtr) (20 << 2), IntPtr.Zero));
+			Listener listener = new Listener (g_object_new (GLib.GType.Object.Val, IntPtr.Zero));
 			ListenerServer server = new ListenerServer (Marshal.AllocHGlobal (IntPtr.Size));
 			for (int i = 0; i < args.Length; i += 2) {
 				// The native listener indicator carries its id.

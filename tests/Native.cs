@@ -16,7 +16,7 @@ namespace Indicate.Tests {
 		// A plain GObject (G_TYPE_OBJECT).
 		protected static IntPtr NewObject ()
 		{
-			return g_object_new ((IntPtr) (20 << 2), IntPtr.Zero);
+			return g_object_new (GLib.GType.Object.Val, IntPtr.Zero);
 		}
 
 		protected static T Across<T> (T native)
